@@ -5,6 +5,14 @@ using SQLConnector.Properties;
 namespace SQLConnector
 {
     [ComVisible(true)]
+    public interface ISQLConnector
+    {
+        void Import();
+
+        void RefreshPP(Dictionary<string, string> DSPass, bool restorePass = false);
+    }
+
+    [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     public class SQLConnectorInterface : StandardOleMarshalObject, ISQLConnector
     {
@@ -127,6 +135,12 @@ namespace SQLConnector
             }
             PUSQL.G.Import(external);
 
+        }
+
+        internal static void RefreshPP(Dictionary<string, string> DSPass, bool restorePass)
+        {
+            InitPUSQL();
+            PUSQL.G.RefreshPP(DSPass, restorePass);
         }
 
         internal static void InitPUSQL()

@@ -45,7 +45,7 @@ namespace SQLConnector
             {
                 // Returns the XML of the custom part whose id is stored in the workbook property;
                 // null when the property is absent or blank.
-                return G.Application.ActiveWorkbook.CustomXMLParts.SelectByID(PropId).XML;
+                return G.Application.ActiveWorkbook.CustomXMLParts.SelectByID(PropId)?.XML;
             }
 
             return null;
@@ -58,7 +58,7 @@ namespace SQLConnector
             {
                 // The old part is removed before a new one is added, so the workbook keeps only
                 // one settings part and the property always points at the latest.
-                G.Application.ActiveWorkbook.CustomXMLParts.SelectByID(PropId).Delete();
+                G.Application.ActiveWorkbook.CustomXMLParts.SelectByID(PropId)?.Delete();
 
             }
 

@@ -98,7 +98,7 @@ namespace SQLConnector
         internal static void SetCustomWbProperty(Microsoft.Office.Interop.Excel.Workbook Wb, string PropertyName, string value)
         {
             dynamic customProps = Wb.CustomDocumentProperties;
-            var f = false;
+            var found = false;
             try
             {
                 for (var i = 1; i <= customProps.Count; i++)
@@ -106,7 +106,7 @@ namespace SQLConnector
                     if (customProps[i].Name == PropertyName)
                     {
                         customProps[i].Value = value;
-                        f = true;
+                        found = true;
                         break;
                     }
                 }
@@ -118,7 +118,7 @@ namespace SQLConnector
 
             // The property is added only when the search did not find and update it, including
             // when the search threw part way.
-            if (!f)
+            if (!found)
                 customProps.Add(PropertyName, false, Microsoft.Office.Core.MsoDocProperties.msoPropertyTypeString, value);
 
         }
